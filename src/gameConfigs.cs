@@ -1,0 +1,4 @@
+public class gameConfigs
+{
+	public static string NoAdsDone = "NoAdsDone";
+}
