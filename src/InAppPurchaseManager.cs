@@ -25,8 +25,8 @@ public class InAppPurchaseManager : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		string[] newsArray = { "1", "2", "3" };
-		PlayerPrefsX.SetStringArray (pricesArrayKey, newsArray);
+		string[] pricesArray = { "1", "2", "3" };
+		PlayerPrefsX.SetStringArray (pricesArrayKey, pricesArray);
 
 		string key = "your public key from the Android developer portal here";
 
